@@ -38,7 +38,7 @@ public class Host {
 			if (button == null || button.GetComponent<EasyButton>() == null) Engine.Print("no button named " + arg);
 			else EasyButton.ButtonUp(arg);
 			break;
-		case "load": Engine.Load(arg); break;
+		case "load": Engine.Load(arg); Frame(); break;
 		case "wait":
 			int frames = (int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) / FrameTime);
 			for (int i = 0; i < frames && !Quit; i++) Frame();

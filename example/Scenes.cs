@@ -159,7 +159,7 @@ public static class Scenes {
 		ultiButton.AddComponent<UIButton>();
 		ultiButton.AddComponent<ultiBtnActive>();
 
-		UILabel score = Label("Score", hud2, "0");
+		UILabel score = Label("Score", anchor, "0");
 		score.transform.localScale = new Vector3(0.5f, 0.5f, 1);
 		MissileLabel = Label("UIMissile", hud2);
 		GameObject missileBar = Obj("missileBar", hud2);
