@@ -354,6 +354,7 @@ public static class Scenes {
 		for (int x = -8; x <= 8; x += 4) rail.nodes.Add(new Vector3(x, 6, -3));
 		GameObject bot = Obj("bot", null, -8, 6, -3);
 		botMove move = bot.AddComponent<botMove>();
+		move.actual = move.value;
 		botDispara fire = bot.AddComponent<botDispara>();
 		Audio(bot, "drone shot");
 		fire.tiroObj = Bullet("droneBullet", 20, global::Bullet.tipo.nobonus, false, showDmg, null);
