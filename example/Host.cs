@@ -12,6 +12,7 @@ public class Host {
 		Scenes.Register();
 		AudioSource.Played = s => { if (s.name == "Music" && s.clip != null) Engine.Print("music: " + s.clip.name); };
 		Engine.Load("intro");
+		Frame();
 	}
 
 	public bool Quit { get { return Engine.Quit; } }

@@ -27,6 +27,7 @@ public static class Scenes {
 		g.tag = tag;
 		if (parent != null) g.transform.parent = parent.transform;
 		g.transform.localPosition = new Vector3(x, y, z);
+		g.transform.localScale = Vector3.one;
 		return g;
 	}
 
