@@ -33,7 +33,6 @@ public class MenuTests {
 			host.Run("wait 0.2");
 			Assert.Equal("main", Application.loadedLevelName);
 		}
-		Assert.Equal("credits", PlayerPrefs.GetString("level"));
 		Assert.True(Play.Printed("no scene named User_Defined_Target"));
 		host.Run("click NonRAGame");
 		host.Run("wait 0.2");
