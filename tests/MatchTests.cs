@@ -48,7 +48,6 @@ public class MatchTests {
 		Assert.Equal(0.9f, GameObject.Find("missileBar").transform.localScale.x, 3);
 		for (int i = 0; i < 10; i++) { host.Run("wait 1"); host.Run("key Fire2"); }
 		Assert.Equal("0/10", Scenes.MissileLabel.text);
-		Assert.True(Scenes.Gun.missileRdy == false || Scenes.MissileLabel.text == "0/10");
 		host.Run("wait 1.1");
 		host.Run("click BotMissile");
 		Assert.Equal("0/10", Scenes.MissileLabel.text);
@@ -188,8 +187,10 @@ public class MatchTests {
 		Assert.Equal(11, PlayerPrefs.GetInt("KaijuDefeated"));
 		Assert.True(Play.Printed("achievement ACHIEVEMENT_ID_DEFEATED_10X"));
 		Assert.Single(Engine.Output, l => l.Contains("ACHIEVEMENT_ID_DEFEATED"));
+		host.Run("click pause");
 		host.Run("click restart");
 		host.Run("wait 0.1");
+		Assert.Equal(0, Scenes.Logic.kaijusDefeated);
 		Assert.Equal(11, PlayerPrefs.GetInt("KaijuDefeated"));
 	}
 }

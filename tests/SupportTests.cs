@@ -44,6 +44,7 @@ public class SupportTests {
 		Drop(0, 10);
 		Match.Scored(host, "click BotFire");
 		Assert.Equal(4000, Scenes.Logic.baseHP);
+		Scenes.Logic.baseHP = 4500;
 		Drop(0, 10);
 		Match.Scored(host, "click BotFire");
 		Assert.Equal(5000, Scenes.Logic.baseHP);

@@ -44,7 +44,6 @@ namespace UnityEngine {
 	public enum ThreadPriority { Low, BelowNormal, Normal, High }
 
 	public class AsyncOperation {
-		public bool isDone;
 	}
 
 	public static class Application {
