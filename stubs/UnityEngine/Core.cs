@@ -171,7 +171,7 @@ namespace UnityEngine {
 		static float fixedTime;
 		static List<string> sceneNames = new List<string>();
 		static List<Action> builders = new List<Action>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		// Every line the engine and the scripts print, also written to the console.
@@ -252,16 +252,14 @@ namespace UnityEngine {
 				if (!(c is MonoBehaviour) || c.destroyed) continue;
 				MonoBehaviour m = (MonoBehaviour)c;
 				if (on) Wake(m);
-				else {
-					if (m.enabled) Call(m, "OnDisable", null);
-					foreach (Routine r in routines) if (r.owner == (object)m && r.e != null) r.dead = true;
-				}
+				else if (m.enabled) Call(m, "OnDisable", null);
 			}
+			if (!on) foreach (Routine r in routines) if (r.e != null && r.owner.gameObject == (object)g) r.dead = true;
 			foreach (Transform t in g.transform.children.ToArray()) if (t.gameObject.active) Propagate(t.gameObject, on);
 		}
 
 		static MethodInfo Method(Type type, string name, bool withArg) {
-			string key = type.FullName + "." + name + withArg;
+			(Type, string, bool) key = (type, name, withArg);
 			MethodInfo found;
 			if (methods.TryGetValue(key, out found)) return found;
 			for (Type t = type; found == null && t != null && t != typeof(Behaviour); t = t.BaseType)
