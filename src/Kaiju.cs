@@ -83,9 +83,9 @@ public class Kaiju : MonoBehaviour {
 		// Removed from the list before reporting the kill, so the list is current when the win
 		// check runs.
 		gc.kaijus.Remove(this.gameObject);
+		gc.AddScore(pontos);
 		gc.KaijuKilled();
 		agent.enabled = false;
-		gc.AddScore(pontos);
 		GameObject effect = (GameObject)Instantiate(showDmg, dmgDisplay.position, Quaternion.identity);
 		showPoints showPonts = effect.GetComponent<showPoints>();
 		showPonts.points = pontos;

@@ -154,6 +154,7 @@ public class MatchTests {
 		host.Run("wait 8");
 		string[] shown = Scenes.ResultLabels.Select(l => l.text).ToArray();
 		Assert.Equal("MISSION COMPLETE", shown[0]);
+		Assert.Equal(Scenes.Logic.score.ToString(), shown[1]);
 		Assert.Equal("4  x100", shown[2]);
 		Assert.Equal("5000", shown[3]);
 		Assert.Equal("2x", shown[4]);
