@@ -379,7 +379,6 @@ public static class Scenes {
 		b.Tipo = type;
 		b.isUlti = ulti;
 		b.showDmg = showDmg;
-		b.rayDist = 2;
 		b.soltaParticula = particle != null;
 		b.particula = particle;
 		return Engine.Prefab(g);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Expires tempo seconds after it is enabled. Its hits come only from a short forward ray each
-/// frame.
+/// Expires tempo seconds after it is enabled. Its hits come only from a forward ray each frame,
+/// over the step it has just moved and rayDist beyond.
 /// </summary>
 public class Bullet : MonoBehaviour {
 	
@@ -61,8 +61,8 @@ public class Bullet : MonoBehaviour {
 	
 		RaycastHit hit;
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
-		// Only hits within rayDist ahead count. OnTriggerEnter does nothing.
-		if (Physics.Raycast(transform.position, fwd, out hit, rayDist)){
+		// Only hits on this frame's step or within rayDist ahead count. OnTriggerEnter does nothing.
+		if (Physics.Raycast(transform.position - fwd*speed*Time.deltaTime, fwd, out hit, speed*Time.deltaTime + rayDist)){
 			Debug.DrawLine(transform.position, hit.point);
 			
 			// Floor and scenery hits only deactivate the bullet and never score.

@@ -15,10 +15,10 @@ public class debugTime : MonoBehaviour {
 	// Update is called once per frame
 	void LateUpdate () {
 		t += Time.deltaTime;
-		// Seconds are the rounded elapsed time; t resets once it passes 59, adding a minute.
-		seg = Mathf.RoundToInt(t);
-		if (t>59){
-			t=0;
+		// Seconds are the whole seconds of the minute; at 60 a minute is added and t keeps the rest.
+		seg = Mathf.FloorToInt(t) % 60;
+		if (t>=60){
+			t-=60;
 			min++;	
 		}
 		texto.text = min.ToString() + ":"+ seg.ToString();

@@ -11,7 +11,7 @@ public class kinematicExample : MonoBehaviour
 		posicao = GameObject.Find("target").transform;
 	}
 
-	void FixedUpdate ()
+	void Update ()
 	{
 		if(Input.GetKeyDown(KeyCode.Return) ) {
 			// Kinematic bodies ignore forces, so this must be cleared before the explosion force

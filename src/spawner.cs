@@ -66,6 +66,8 @@ public class spawner : MonoBehaviour {
 	}	//checkSpawn
 	
 	IEnumerator CreateWave () {
+		// This wave's own number: a later wave that starts while this one still spawns leaves it be.
+		int waveNumber = this.waveNumber;
 		
 		waveTxt.text = "WAVE " + (waveNumber+1);
 		waveIntro.text = waveTxt.text;

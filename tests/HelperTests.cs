@@ -11,8 +11,8 @@ public class HelperTests {
 		host.Run("click IntroStart");
 		host.Run("wait 6.5");
 		Match.Tough();
-		host.Run("wait 54.5");
-		Assert.Equal("1:2", clock.text);
+		host.Run("wait 54.7");
+		Assert.Equal("1:1", clock.text);
 		Transform billboard = GameObject.Find("billboard").transform;
 		Assert.True(Vector3.Distance(Vector3.back, billboard.forward) < 1e-3f);
 		Quaternion before = GameObject.Find("radar").transform.rotation;

@@ -169,6 +169,20 @@ public class MatchTests {
 	}
 
 	[Fact]
+	public void AWaveThatStartsWhileTheLastStillSpawnsLeavesItsEntriesAlone() {
+		Host host = Play.Game();
+		GameObject.Find("Spawner").GetComponent<spawner>().wave[0].nextWave = 1;
+		host.Run("wait 5.1");
+		Scenes.Logic.KaijuKilled();
+		Assert.Equal("WAVE 2", Scenes.WaveLabel.text);
+		host.Run("wait 1");
+		Assert.Equal(2, Scenes.Logic.kaijus.Count);
+		Assert.Equal(50, Scenes.Logic.kaijus[1].GetComponent<Kaiju>().hp);
+		host.Run("wait 6");
+		Assert.Equal(new[] { 50, 50, 80, 80 }, Scenes.Logic.kaijus.Select(k => k.GetComponent<Kaiju>().hp));
+	}
+
+	[Fact]
 	public void EitherKillReportWinsAtMaxKaijus() {
 		Host host = Play.Game();
 		Scenes.Logic.kaijusDefeated = 2;
