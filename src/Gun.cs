@@ -46,23 +46,23 @@ public class Gun : MonoBehaviour {
 	void Start () {
 		rifleBullets = new List<GameObject>();
 		for (int i = 0; i < riflePool; i++) {
-			GameObject itsbuling = (GameObject) Instantiate(rifleObj);
-			itsbuling.SetActive(false);
-			rifleBullets.Add(itsbuling);
+			GameObject rifleBullet = (GameObject) Instantiate(rifleObj);
+			rifleBullet.SetActive(false);
+			rifleBullets.Add(rifleBullet);
 		}
 
 		missileBullets = new List<GameObject>();
 		for (int i = 0; i < missilePool; i++) {
-			GameObject itsfwing = (GameObject) Instantiate(missileObj);
-			itsfwing.SetActive(false);
-			missileBullets.Add(itsfwing);
+			GameObject missileBullet = (GameObject) Instantiate(missileObj);
+			missileBullet.SetActive(false);
+			missileBullets.Add(missileBullet);
 		}
 
 		ultiBullets = new List<GameObject>();
 		for (int i = 0; i < ultiPool; i++) {
-			GameObject itsless = (GameObject) Instantiate(ultiObj);
-			itsless.SetActive(false);
-			ultiBullets.Add(itsless);
+			GameObject ultiBullet = (GameObject) Instantiate(ultiObj);
+			ultiBullet.SetActive(false);
+			ultiBullets.Add(ultiBullet);
 		}
 		anima = GetComponent<Animator>();
 		// Starts at 10 no matter what maxMissile is.
