@@ -20,11 +20,11 @@ public class moveCharacter : MonoBehaviour {
 	void Update () {
 		// Each axis is scaled by speed and frame time, so movement is in units per second.
 		// Altitude must exist in the Input Manager.
-		float translationChatra = Input.GetAxis("Vertical") * speed * Time.deltaTime;
-		float translationBaba = Input.GetAxis("Horizontal") * speed * Time.deltaTime;		
-		float translationCodorna = Input.GetAxis("Altitude") * speed * Time.deltaTime;
+		float translationForward = Input.GetAxis("Vertical") * speed * Time.deltaTime;
+		float translationSideways = Input.GetAxis("Horizontal") * speed * Time.deltaTime;		
+		float translationUp = Input.GetAxis("Altitude") * speed * Time.deltaTime;
 		// Moves in local space: Horizontal goes sideways, Altitude goes up, Vertical goes forward.
-		transform.Translate(translationBaba,translationCodorna, translationChatra);
+		transform.Translate(translationSideways,translationUp, translationForward);
 		
 		if (Input.GetButtonDown ("Fire1")){
 			Gun.rifle ();	
