@@ -87,8 +87,8 @@ public class Kaiju : MonoBehaviour {
 		gc.KaijuKilled();
 		agent.enabled = false;
 		GameObject effect = (GameObject)Instantiate(showDmg, dmgDisplay.position, Quaternion.identity);
-		showPoints showPonts = effect.GetComponent<showPoints>();
-		showPonts.points = pontos;
+		showPoints pointsLabel = effect.GetComponent<showPoints>();
+		pointsLabel.points = pontos;
 
 		roleta();
 		StartCoroutine(waitDeath());

@@ -283,8 +283,8 @@ public class gameController : MonoBehaviour {
 			// The bar scales to the fraction of HP left, e.g. 2500 of 5000 gives 0.5.
 			HPInfo.localScale = new Vector3((float)baseHP/maxBaseHP, 1, 1);
 			GameObject effect = (GameObject)Instantiate(showDmg, dmgDisplay.position, Quaternion.identity);
-			showPoints showPonts = effect.GetComponent<showPoints>();
-			showPonts.points = i;
+			showPoints pointsLabel = effect.GetComponent<showPoints>();
+			pointsLabel.points = i;
 		}
 	}
 

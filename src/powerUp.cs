@@ -71,9 +71,9 @@ public class powerUp : MonoBehaviour {
 
 	void ExtraPoints () {
 		gc.AddScore(500);
-		GameObject AD = (GameObject)Instantiate(showPts,transform.position,Quaternion.identity);
-		showPoints pgc = AD.GetComponent<showPoints>();
+		GameObject effect = (GameObject)Instantiate(showPts,transform.position,Quaternion.identity);
+		showPoints pointsLabel = effect.GetComponent<showPoints>();
 		// The label shows the same 500 added to the score.
-		pgc.points = 500;
+		pointsLabel.points = 500;
 	}
 }	// class
