@@ -19,7 +19,7 @@ public class preloader : MonoBehaviour {
 		
 		tipText.text = tipsTxt[i];
 		
-		loadOp = Application.LoadLevelAsync((string)PlayerPrefs.GetString("level"));
+		loadOp = Application.LoadLevelAsync(PlayerPrefs.GetString("level"));
 		
 	}	// Start
 	

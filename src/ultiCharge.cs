@@ -5,7 +5,7 @@ public class ultiCharge : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GUN = (Gun)GameObject.FindWithTag("gun").GetComponent<Gun>();
+		GUN = GameObject.FindWithTag("gun").GetComponent<Gun>();
 	}
 	
 	/// <summary>
