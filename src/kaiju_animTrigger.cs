@@ -18,8 +18,8 @@ public class kaiju_animTrigger : MonoBehaviour {
 	}
 
 	void Anda() {
-		int textura = Random.Range(0, andar.Length);
-		som.clip = andar[textura];
+		int toca = Random.Range(0, andar.Length);
+		som.clip = andar[toca];
 		som.Play();
 	}
 

@@ -14,7 +14,7 @@ public class ocean_offset : MonoBehaviour {
 	void Update () {
 		// Scrolls the texture at velX/velY UV units per second, frame-rate independent;
 		// renderer.material gives this renderer its own material.
-		Vector2 newOfset = new Vector2(renderer.material.mainTextureOffset.x + velX * Time.deltaTime, renderer.material.mainTextureOffset.y + velY * Time.deltaTime);
-		renderer.material.mainTextureOffset = newOfset;
+		Vector2 newOffset = new Vector2(renderer.material.mainTextureOffset.x + velX * Time.deltaTime, renderer.material.mainTextureOffset.y + velY * Time.deltaTime);
+		renderer.material.mainTextureOffset = newOffset;
 	}
 }
