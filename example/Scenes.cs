@@ -173,8 +173,8 @@ public static class Scenes {
 		Label("clock", hud2, "0:0").gameObject.AddComponent<debugTime>();
 
 		string[] resultNames = { "title", "score", "kaijus", "base", "clear", "total" };
-		ResultLabels = new UILabel[6];
-		for (int i = 0; i < 6; i++) ResultLabels[i] = Label(resultNames[i], resultsPanel);
+		ResultLabels = new UILabel[resultNames.Length];
+		for (int i = 0; i < resultNames.Length; i++) ResultLabels[i] = Label(resultNames[i], resultsPanel);
 		ADScontrol resultsBanner = resultsPanel.AddComponent<ADScontrol>();
 		GameButton("MainMenu", resultsPanel, Btn.MainMenu);
 		ResultsPanel = resultsPanel;
@@ -200,9 +200,9 @@ public static class Scenes {
 		GameObject explosion = Effect("explosion", 2);
 		GameObject hitEffect = Effect("hitEffect", 1);
 
-		GameObject[] powerups = new GameObject[4];
 		powerUp.powerups[] kinds = { powerUp.powerups.RecoverHP, powerUp.powerups.DoubleDamage, powerUp.powerups.Missile, powerUp.powerups.ExtraPoints };
-		for (int i = 0; i < 4; i++) {
+		GameObject[] powerups = new GameObject[kinds.Length];
+		for (int i = 0; i < kinds.Length; i++) {
 			GameObject p = Obj("powerUp" + kinds[i], null, 0, 0, 0, "PowerUp");
 			Box(p, 3, 3, 3);
 			p.AddComponent<Renderer>();
@@ -224,7 +224,7 @@ public static class Scenes {
 		Box(Obj("BaseArea", null, 0, 0, 0, "BaseArea"), 30, 10, 30, true);
 		GameObject baseObj = Obj("Base", null, 0, 0, 0, "Base");
 		int[] partHP = { 4000, 2500, 1000 };
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < partHP.Length; i++) {
 			GameObject part = Obj("basePart" + (i + 1), baseObj, i * 4 - 4, 3, 0);
 			part.AddComponent<Rigidbody>().isKinematic = true;
 			destructionPart dp = part.AddComponent<destructionPart>();
@@ -233,7 +233,7 @@ public static class Scenes {
 			dp.explode = true;
 		}
 		int[] smokeHP = { 3000, 1500 };
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < smokeHP.Length; i++) {
 			GameObject smoke = Obj("smoke" + (i + 1), baseObj, i * 4 - 2, 6, 0);
 			smoke.AddComponent<ParticleSystem>().enableEmission = false;
 			smoke.AddComponent<destructionParticle>().HP = smokeHP[i];
@@ -244,7 +244,7 @@ public static class Scenes {
 		GameObject music = Obj("musicManager");
 		musicManager mm = music.AddComponent<musicManager>();
 		mm.som = new AudioSource[4];
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < mm.som.Length; i++) {
 			mm.som[i] = Audio(Obj("layer" + i, music), "music layer " + i);
 			mm.som[i].volume = i == 0 ? 1 : 0;
 		}
@@ -275,7 +275,7 @@ public static class Scenes {
 		trigger.queda = new AudioClip("fall");
 		trigger.soco = new AudioClip("punch");
 		string[] hitTags = { "KaijuNormalDmg", "KaijuMediumDmg", "KaijuHeavyDmg" };
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < hitTags.Length; i++) {
 			GameObject hit = Obj("hit" + hitTags[i], kaiju, 0, 2 + i * 4, 0, hitTags[i]);
 			Box(hit, 6, 4, 4);
 			hit.AddComponent<kaijuCol>().kaijuBody = k;
