@@ -9,7 +9,7 @@ public class botMove : MonoBehaviour {
 
     public Transform target;
     
-	private GameObject Kaiju;
+	private GameObject closestKaiju;
     private gameController gc;
 	
 	public float AITime = 1f;
@@ -33,8 +33,8 @@ public class botMove : MonoBehaviour {
 			float dist = (transform.position - kj.transform.position).sqrMagnitude;
 			if (dist < closestDist){
 			    closestDist = dist;
-				Kaiju =kj;
-				target = Kaiju.transform;
+				closestKaiju =kj;
+				target = closestKaiju.transform;
 			}
 		}
 		
